@@ -198,6 +198,7 @@ public class MainMenu : MonoBehaviour
 					select_car = false;
 					quit = false;
 					Select_Car.SetActive (false);
+					Load ();
 					LevelLoader.LoadLevel (1);
 				}
 			} else if (count == 1) {
@@ -207,6 +208,7 @@ public class MainMenu : MonoBehaviour
 					select_car = false;
 					quit = false;
 					Select_Car.SetActive (false);
+					Load ();
 					LevelLoader.LoadLevel (1);
 				}
 			} else if (count == 2) {
@@ -216,6 +218,7 @@ public class MainMenu : MonoBehaviour
 					select_car = false;
 					quit = false;
 					Select_Car.SetActive (false);
+					Load ();
 					LevelLoader.LoadLevel (1);
 				}
 			}

@@ -1,0 +1,9 @@
+using UnityEngine.SceneManagement;
+
+public static class LevelLoader
+{
+	public static void LoadLevel(int level)
+	{
+		SceneManager.LoadScene (level);
+	}
+}

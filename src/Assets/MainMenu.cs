@@ -198,7 +198,7 @@ public class MainMenu : MonoBehaviour
 					select_car = false;
 					quit = false;
 					Select_Car.SetActive (false);
-					Load ();
+					StartLoadingIndicator ();
 					LevelLoader.LoadLevel (1);
 				}
 			} else if (count == 1) {
@@ -208,7 +208,7 @@ public class MainMenu : MonoBehaviour
 					select_car = false;
 					quit = false;
 					Select_Car.SetActive (false);
-					Load ();
+					StartLoadingIndicator ();
 					LevelLoader.LoadLevel (1);
 				}
 			} else if (count == 2) {
@@ -218,7 +218,7 @@ public class MainMenu : MonoBehaviour
 					select_car = false;
 					quit = false;
 					Select_Car.SetActive (false);
-					Load ();
+					StartLoadingIndicator ();
 					LevelLoader.LoadLevel (1);
 				}
 			}
@@ -243,7 +243,7 @@ public class MainMenu : MonoBehaviour
 		}
 	}
 
-	private void Load()
+	private void StartLoadingIndicator()
 	{
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.InversedLarge);
 		Handheld.StartActivityIndicator();
